@@ -22,7 +22,7 @@ namespace TALDANEX.Controls.MapClient
     [ComVisible(true)]
     public class WebMapSheet : UserControl, IObjectSafety
     {
-        private Mapsheet mapsheet1;
+        private TALDANEX.Controls.Mapsheet.Mapsheet mapsheet1;
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace TALDANEX.Controls.MapClient
 
         private void InitializeComponent()
         {
-            this.mapsheet1 = new Mapsheet();
+            this.mapsheet1 = new TALDANEX.Controls.Mapsheet.Mapsheet();
             this.SuspendLayout();
             // 
             // mapsheet1
