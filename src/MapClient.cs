@@ -79,6 +79,7 @@ namespace TALDANEX.Controls.MapClient
         public void Initialize(TALDANEX.Frame.Application application)
         {
             TALDANEXApplication = application;
+            mapView1 = TALDANEXApplication.Map.ActivedMapview;
             toolStripContainer1.ContentPanel.Controls.Add(TALDANEXApplication.Map.ActivedMapview);
         }
 
@@ -172,9 +173,9 @@ namespace TALDANEX.Controls.MapClient
             {
                 TALDANEXApplication.Map.ActivedMapview.DisplayCoordSystem = new TALDANEX.CoordSystem.CoordSystem();
             }
-            if (m_CoordSystem != string.Empty)
+            if (CoordSystemID != string.Empty)
             {
-                TALDANEXApplication.Map.ActivedMapview.DisplayCoordSystem.Data = new ServerCallAgent(TALDANEXApplication.Connection).QueryCoordSysData(m_CoordSystem);
+                TALDANEXApplication.Map.ActivedMapview.DisplayCoordSystem.Data = new ServerCallAgent(TALDANEXApplication.Connection).QueryCoordSysData(CoordSystemID);
             }
             if (LoadXml == "")
             {
