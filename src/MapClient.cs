@@ -87,14 +87,19 @@ namespace TALDANEX.Controls.MapClient
 
         #region IObjectSafety Members
 
+        private int m_EnabledSafetyOptions = 0;
+
         public void GetInterfacceSafyOptions(int riid, out int pdwSupportedOptions, out int pdwEnabledOptions)
         {
             pdwSupportedOptions = 0x00000001;
-            pdwEnabledOptions = 0x00000002;
+            pdwEnabledOptions = m_EnabledSafetyOptions;
         }
 
         public void SetInterfaceSafetyOptions(int riid, int dwOptionsSetMask, int dwEnabledOptions)
         {
+            if ((dwOptionsSetMask & ~0x00000001) != 0)
+                Marshal.ThrowExceptionForHR(unchecked((int)0x80004005));
+            m_EnabledSafetyOptions = (m_EnabledSafetyOptions & ~dwOptionsSetMask) | (dwEnabledOptions & dwOptionsSetMask);
         }
 
         #endregion

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using TALDANEX.Controls.MapClient;
 using TALDANEX.Controls.Mapsheet;
@@ -45,9 +46,15 @@ public class ControlTests
         foreach (IObjectSafety control in new IObjectSafety[] { new MapClient(), new WebMapSheet(), new WebElementLocate() })
         {
             int supported, enabled;
+            control.SetInterfaceSafetyOptions(0, 1, 1);
+            COMException refused = Assert.Throws<COMException>(() => control.SetInterfaceSafetyOptions(0, 3, 3));
+            Assert.Equal(unchecked((int)0x80004005), refused.ErrorCode);
             control.GetInterfacceSafyOptions(0, out supported, out enabled);
             Assert.Equal(1, supported);
-            Assert.Equal(2, enabled);
+            Assert.Equal(1, enabled);
+            control.SetInterfaceSafetyOptions(0, 1, 0);
+            control.GetInterfacceSafyOptions(0, out supported, out enabled);
+            Assert.Equal(0, enabled);
         }
     }
 }
