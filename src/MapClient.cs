@@ -141,7 +141,7 @@ namespace TALDANEX.Controls.MapClient
             {
                 TALDANEXApplication.Map.ActivedMapview.DisplayCoordSystem = new TALDANEX.CoordSystem.CoordSystem();
             }
-            if (m_CoordSystem != string.Empty)
+            if (!string.IsNullOrEmpty(m_CoordSystem))
             {
                 TALDANEXApplication.Map.ActivedMapview.DisplayCoordSystem.Data = new ServerCallAgent(TALDANEXApplication.Connection).QueryCoordSysData(m_CoordSystem);
             }

@@ -114,5 +114,8 @@ public class MapClientTests
         Assert.Same(app, TALDANEX.Frame.ContextMenu.Application);
         Assert.Equal("WGS 84", app.Map.ActivedMapview.DisplayCoordSystem.Data);
         Assert.Equal("", app.PluginsXml);
+
+        new MapClient().init(app);
+        Assert.Equal("WGS 84", app.Map.ActivedMapview.DisplayCoordSystem.Data);
     }
 }
