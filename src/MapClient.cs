@@ -206,14 +206,16 @@ namespace TALDANEX.Controls.MapClient
                 toolStripContainer1.RightToolStripPanel.ContextMenuStrip = contextMenuStrip1;
                
                 int toplen = this.toolStripContainer1.TopToolStripPanel.Controls.Count;             
+                Control[] topBars = new Control[toplen];
+                this.toolStripContainer1.TopToolStripPanel.Controls.CopyTo(topBars, 0);
             for (int i = 0; i < toplen; i++)
             {
                 ToolStripMenuItem tem = new ToolStripMenuItem();
-                tem.Text = this.toolStripContainer1.TopToolStripPanel.Controls[i].Name;
-                tem.Checked = this.toolStripContainer1.TopToolStripPanel.Controls[i].Visible;
+                tem.Text = topBars[i].Name;
+                tem.Checked = topBars[i].Visible;
                 tem.Click += new EventHandler(tem_Click);
-                tem.Tag = toolStripContainer1.TopToolStripPanel.Controls[i];
-                toolStripContainer1.TopToolStripPanel.Controls.Add(toolStripContainer1.TopToolStripPanel.Controls[i]);
+                tem.Tag = topBars[i];
+                toolStripContainer1.TopToolStripPanel.Controls.Add(topBars[i]);
                 if (tem.Text != "菜单栏")
                        contextMenuStrip1.Items.Add(tem);
             }
