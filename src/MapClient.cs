@@ -89,7 +89,7 @@ namespace TALDANEX.Controls.MapClient
 
         private int m_EnabledSafetyOptions = 0;
 
-        public void GetInterfacceSafyOptions(int riid, out int pdwSupportedOptions, out int pdwEnabledOptions)
+        public void GetInterfaceSafetyOptions(int riid, out int pdwSupportedOptions, out int pdwEnabledOptions)
         {
             pdwSupportedOptions = 0x00000001;
             pdwEnabledOptions = m_EnabledSafetyOptions;

@@ -49,11 +49,11 @@ public class ControlTests
             control.SetInterfaceSafetyOptions(0, 1, 1);
             COMException refused = Assert.Throws<COMException>(() => control.SetInterfaceSafetyOptions(0, 3, 3));
             Assert.Equal(unchecked((int)0x80004005), refused.ErrorCode);
-            control.GetInterfacceSafyOptions(0, out supported, out enabled);
+            control.GetInterfaceSafetyOptions(0, out supported, out enabled);
             Assert.Equal(1, supported);
             Assert.Equal(1, enabled);
             control.SetInterfaceSafetyOptions(0, 1, 0);
-            control.GetInterfacceSafyOptions(0, out supported, out enabled);
+            control.GetInterfaceSafetyOptions(0, out supported, out enabled);
             Assert.Equal(0, enabled);
         }
     }
