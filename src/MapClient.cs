@@ -85,8 +85,6 @@ namespace TALDANEX.Controls.MapClient
 
         #region IObjectSafety Members
 
-        #region IObjectSafety Members
-
         private int m_EnabledSafetyOptions = 0;
 
         public void GetInterfaceSafetyOptions(int riid, out int pdwSupportedOptions, out int pdwEnabledOptions)
@@ -101,8 +99,6 @@ namespace TALDANEX.Controls.MapClient
                 Marshal.ThrowExceptionForHR(unchecked((int)0x80004005));
             m_EnabledSafetyOptions = (m_EnabledSafetyOptions & ~dwOptionsSetMask) | (dwEnabledOptions & dwOptionsSetMask);
         }
-
-        #endregion
 
         #endregion
 
