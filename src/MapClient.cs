@@ -235,8 +235,8 @@ namespace TALDANEX.Controls.MapClient
                 if (tem.Text != "菜单栏")
                     contextMenuStrip1.Items.Add(tem);
             }
-            int rightlen = this.toolStripContainer1.LeftToolStripPanel.Controls.Count;
-            for (int i = 0; i < rightlen; i++)
+            int leftlen = this.toolStripContainer1.LeftToolStripPanel.Controls.Count;
+            for (int i = 0; i < leftlen; i++)
             {
                 ToolStripMenuItem tem = new ToolStripMenuItem();
                 tem.Text = this.toolStripContainer1.LeftToolStripPanel.Controls[i].Name;
@@ -245,8 +245,8 @@ namespace TALDANEX.Controls.MapClient
                 tem.Tag = toolStripContainer1.LeftToolStripPanel.Controls[i];
               contextMenuStrip1.Items.Add(tem);
             }
-            int leftlen = this.toolStripContainer1.RightToolStripPanel.Controls.Count;
-            for (int i = 0; i < leftlen; i++)
+            int rightlen = this.toolStripContainer1.RightToolStripPanel.Controls.Count;
+            for (int i = 0; i < rightlen; i++)
             {
                 ToolStripMenuItem tem = new ToolStripMenuItem();
                 tem.Text = this.toolStripContainer1.RightToolStripPanel.Controls[i].Name;
